@@ -1,0 +1,9 @@
+namespace PageCharm;
+
+public interface IPageCharmSlugGenerator
+{
+    /// <summary>
+    /// Turns free text into a URL slug.
+    /// </summary>
+    string GenerateSlug(string value);
+}
