@@ -1,0 +1,5 @@
+namespace PageCharm;
+
+public sealed class CmsSetting
+{
+}
