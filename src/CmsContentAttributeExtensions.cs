@@ -170,11 +170,21 @@ public static class CmsContentAttributeExtensions
 
     private static object? DeserializeJson(Type targetType, string? json)
     {
-        // Blank text gives null, and so does the JSON literal null after deserializing; both make
-        // TryGet return false.
-        return string.IsNullOrWhiteSpace(json)
-            ? null
-            : JsonSerializer.Deserialize(json, targetType);
+        // Blank text gives null, and so do the JSON literal null after deserializing and JSON that
+        // is malformed or of another shape; all make TryGet return false.
+        if (string.IsNullOrWhiteSpace(json))
+        {
+            return null;
+        }
+
+        try
+        {
+            return JsonSerializer.Deserialize(json, targetType);
+        }
+        catch (JsonException)
+        {
+            return null;
+        }
     }
 
     /// <summary>

@@ -56,6 +56,17 @@ public sealed class ContentAttributeTests
         Assert.Equal(0, value);
     }
 
+    [Theory]
+    [InlineData("""{"City":""")]
+    [InlineData("[1,2]")]
+    public void TryGet_MalformedOrMismatchedJson_GivesFalseAndDefault(string json)
+    {
+        var content = Content(new CmsContentAttribute { Alias = "address", JsonValue = json });
+
+        Assert.False(content.TryGet<Address>("address", out var value));
+        Assert.Null(value);
+    }
+
     [Fact]
     public void TryGet_BlankAlias_Throws()
     {
