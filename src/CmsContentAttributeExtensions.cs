@@ -362,9 +362,8 @@ public static class CmsContentAttributeExtensions
         }
 
         var tag = CreateJsonTag(displayName, alias);
-        var id = ReadLong(element, "id");
         // If "id" is absent or unparsable, "Id" is tried, then 0.
-        tag.Id = id is null ? ReadLong(element, "Id") ?? 0 : id.Value;
+        tag.Id = ReadLong(element, "id") ?? ReadLong(element, "Id") ?? 0;
         return tag;
     }
 
